@@ -1,0 +1,48 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Config_Info_Controls : MonoBehaviour
+{	
+    public  float native_width = 1920;
+    public  float native_height = 1080;
+    
+    public float xPositionPortrait = 1f;
+    public float yPositionPortrait = 1f;
+    public float xSizePortrait = 1f;
+    public float ySizePortrait = 1f;
+    
+    public float xPositionLandScape = 1f;
+    public float yPositionLandScape = 1f;
+    public float xSizeLandScape = 1f;
+    public float ySizeLandScape = 1f;
+    
+    public GUISkin guiSkin;
+    public GUIStyle style_1;	
+
+    public int depth = 1;
+	
+	public string text;
+
+    public void OnGUI()
+    {
+		UnityEngine.GUI.depth = depth;
+		UnityEngine.GUI.skin = guiSkin;
+
+		float ratio_x = Screen.width / native_width;
+		float ratio_y = Screen.height / native_height;
+
+		UnityEngine.GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3(ratio_x, ratio_y, 1));
+
+		text = Controller.controls;
+
+		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeRight)	
+	    {
+			UnityEngine.GUI.Box (new Rect (xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), text, style_1);
+		}
+
+		else 
+		{
+			UnityEngine.GUI.Box (new Rect (xPositionPortrait, yPositionPortrait, xSizePortrait, ySizePortrait), text, style_1);
+		}
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+
+[Serializable]
+public class GUI_Texture_Location_Button_Play : MonoBehaviour
+{
+	public float native_width = 1920;
+	public float native_height = 1080;
+	public float xPositionPortrait = 1f;
+	public float yPositionPortrait = 1f;
+	public float xSizePortrait = 1f;
+	public float ySizePortrait = 1f;
+	public float xPositionLandScape = 1f;
+	public float yPositionLandScape = 1f;
+	public float xSizeLandScape = 1f;
+	public float ySizeLandScape = 1f;
+	public GUISkin guiSkin;
+	public GUIStyle style_1;
+	public int depth = 1;
+	public bool button = true;
+	public virtual void OnGUI()
+	{
+		bool flag = true;
+		GUI.depth = depth;
+		GUI.skin = guiSkin;
+		float num = (float)Screen.width / native_width;
+		float num2 = (float)Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
+		if (button == flag)
+		{
+			if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight)
+			{
+				if (GUI.Button(new Rect(xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), string.Empty, style_1))
+				{
+					SendMessage("Button", SendMessageOptions.DontRequireReceiver);
+				}
+			}
+			else if (GUI.Button(new Rect(xPositionPortrait, yPositionPortrait, xSizePortrait, ySizePortrait), string.Empty, style_1))
+			{
+				SendMessage("Button", SendMessageOptions.DontRequireReceiver);
+			}
+		}
+	}
+	public virtual void Update()
+	{
+	}
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,63 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class LevelShow_Info_Objective : MonoBehaviour
+{
+	public float native_width = 1920;
+	
+	public float native_height = 1080;
+	
+	public float xPositionPortrait = 1f;
+	
+	public float yPositionPortrait = 1f;
+	
+	public float xSizePortrait = 1f;
+	
+	public float ySizePortrait = 1f;
+	
+	public float xPositionLandScape = 1f;
+	
+	public float yPositionLandScape = 1f;
+	
+	public float xSizeLandScape = 1f;
+	
+	public float ySizeLandScape = 1f;
+	
+	public GUISkin guiSkin;
+	
+	public GUIStyle style_1;
+	
+	public int depth = 1;
+	
+	public string text;
+	
+	public float textCount;
+	
+	public virtual void OnGUI()
+	{
+		GUI.depth = depth;
+		GUI.skin = guiSkin;
+		var horizontal = (float) Screen.width / native_width;
+		var vertical = (float) Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(horizontal, vertical, 1f));
+		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight)
+		{
+			GUI.Box(new Rect(xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), text, style_1);
+		}
+		else
+		{
+			GUI.Box(new Rect(xPositionPortrait, yPositionPortrait, xSizePortrait, ySizePortrait), text, style_1);
+		}
+	}
+	
+	public virtual void Update()
+	{
+		text = Controller.objective.ToString();
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class Loading_Start : MonoBehaviour
+{
+	public GameObject controller;
+	
+	public int seconds = 1;
+	
+	public virtual IEnumerator Start()
+	{
+		controller = GameObject.Find("Controller");
+		yield return new WaitForSeconds(0.2f);
+		controller.SendMessage("SetInt", SendMessageOptions.DontRequireReceiver);
+		yield return new WaitForSeconds(seconds);
+		Destroy(gameObject);
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

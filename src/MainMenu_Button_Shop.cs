@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+
+[Serializable]
+public class MainMenu_Button_Shop : MonoBehaviour
+{
+	public GameObject config;
+	public virtual void Button()
+	{
+		if (!Controller.showingQuestion)
+		{
+			audio.Play();
+			Application.LoadLevel("Selection");
+		}
+	}
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Question_Share_Button_Share : MonoBehaviour {
+
+	public GameObject share;
+
+	public Question_Share_Button_Share() {
+	}
+	
+	public virtual void Button () {
+		MonoBehaviour.Instantiate(share);
+	}
+	
+	public virtual void Main () {
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ScoreTable_Button_Restart : MonoBehaviour {
+
+	public GameObject loading;
+	public ScoreTable_Button_Restart() {
+	}
+	
+	public virtual void Button () {
+		audio.Play ();
+		MonoBehaviour.Instantiate(loading);
+	}
+	
+	public virtual void Main () {
+	}
+}

@@ -1,0 +1,94 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+[System.Serializable]
+public class ScoreTable_Info_Total : MonoBehaviour {
+
+	public float native_width;
+	public float native_height;
+	public float xPositionPortrait;
+	public float yPositionPortrait;
+	public float xSizePortrait;
+	public float ySizePortrait;
+	public float xPositionLandScape;
+	public float yPositionLandScape;
+	public float xSizeLandScape;
+	public float ySizeLandScape;
+	public GUISkin guiSkin;
+	public GUIStyle style_1;
+	public int depth;
+	public string text;
+	public float textCount;
+	public bool can_count;
+	public ScoreTable_Info_Total() {
+		native_width = 1920;
+		native_height = 1080;
+		xPositionPortrait = 1f;
+		yPositionPortrait = 1f;
+		xSizePortrait = 1f;
+		ySizePortrait = 1f;
+		xPositionLandScape = 1f;
+		yPositionLandScape = 1f;
+		xSizeLandScape = 1f;
+		ySizeLandScape = 1f;
+		depth = 1;
+	}
+	
+	public virtual void OnGUI ()
+    {
+		GUI.depth = depth;
+		GUI.skin = guiSkin;
+		float h = Screen.width / native_width;
+		float v = Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (h, v, 1)); 
+		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft
+                     || Screen.orientation == ScreenOrientation.LandscapeLeft
+                     || Screen.orientation == ScreenOrientation.LandscapeRight) 
+        {
+			GUI.Box(new Rect(xPositionLandScape,yPositionLandScape,xSizeLandScape,ySizeLandScape),text,style_1);
+		} else {
+			GUI.Box(new Rect(xPositionPortrait,yPositionPortrait,xSizePortrait,ySizePortrait),text,style_1);
+		}
+	}
+	
+	public virtual IEnumerator Start () {
+		Controller.total = 0;
+		yield return new WaitForSeconds (0.2f);
+		Controller.total = Controller.score + Controller.highspeed + Controller.policescape;
+		Controller.totalAmount += Controller.total;
+		can_count = true;
+	}
+	
+	public virtual void Update () 
+    {
+	    bool h = true;
+		if ((can_count == h)) 
+        {
+			if ((textCount >= Controller.total - 1000)) 
+            {
+			} else {
+				textCount = (Controller.total - 800);
+			}
+			if ((textCount >= Controller.total)) {
+			} else {
+				textCount = (textCount + (300 * Time.deltaTime));
+			}
+			if ((textCount <= Controller.total)) {
+			} else {
+				textCount = (float)Controller.total;
+				transform.parent.audio.Stop ();
+				textCount = (float)Controller.total;
+			}
+			if ((textCount == 0)) 
+            {
+				transform.parent.audio.Stop ();
+			}
+		}
+		text = textCount.ToString ("F0");
+	}
+	
+	public virtual void Main () 
+    {
+	}
+}

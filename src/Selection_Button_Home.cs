@@ -1,0 +1,24 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Selection_Button_Home : MonoBehaviour {
+
+	public Selection_Button_Home() {
+	}
+	
+	public virtual void Update () {
+		if(Input.GetMouseButtonUp(0) && this.guiTexture.HitTest( Input.mousePosition))
+		{
+			audio.Play();
+			Application.LoadLevel("MainMenu");
+		}		
+	}
+	
+	public virtual void OnMouseDown () {
+		audio.Play();
+		Application.LoadLevel("MainMenu");
+	}
+	
+	public virtual void Main () {
+	}
+}

@@ -1,0 +1,70 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Selection_Button_Right_GUI : MonoBehaviour
+{
+    public  float native_width = 1920;
+    public  float native_height = 1080;
+    
+    public float xPositionPortrait = 1f;
+    public float yPositionPortrait = 1f;
+    public float xSizePortrait = 1f;
+    public float ySizePortrait = 1f;
+    
+    public float xPositionLandScape = 1f;
+    public float yPositionLandScape = 1f;
+    public float xSizeLandScape = 1f;
+    public float ySizeLandScape = 1f;
+    
+    public GUISkin guiSkin;
+    public GUIStyle style_1;   
+    
+    public int depth = 1;
+    
+    public bool buttonActive = true;
+    
+    public void OnGUI()
+    {
+        bool boo001 = true;
+		
+        UnityEngine.GUI.depth = depth;
+        UnityEngine.GUI.skin = guiSkin;
+        
+        float ratio_x = Screen.width / native_width;
+        float ratio_y = Screen.height / native_height;
+        
+       	UnityEngine.GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3(ratio_x, ratio_y, 1));
+        
+		if (buttonActive == boo001)
+        {
+			if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeRight)      
+			{
+				if (UnityEngine.GUI.Button(new Rect(xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), string.Empty, style_1))
+				{
+					SendMessage("Button", SendMessageOptions.DontRequireReceiver);
+				}
+			}
+			
+			else
+			{
+				if (UnityEngine.GUI.Button(new Rect(xPositionPortrait, yPositionPortrait, xSizePortrait, ySizePortrait), string.Empty, style_1))
+				{
+					SendMessage("Button", SendMessageOptions.DontRequireReceiver);
+				}
+			}
+		}
+    }
+	
+	public void Update () 
+	{
+		if (Controller.Player < 10)
+		{
+			buttonActive = true;
+		}
+		
+		if (Controller.Player > 9)
+		{
+			buttonActive = false;
+		}
+	}
+}
