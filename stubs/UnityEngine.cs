@@ -48,7 +48,12 @@ namespace UnityEngine
 
 		public T AddComponent<T> () where T : Component
 		{
-			var component = (T)Activator.CreateInstance (typeof (T));
+			return (T)AddComponent (typeof (T));
+		}
+
+		public Component AddComponent (Type type)
+		{
+			var component = (Component)Activator.CreateInstance (type);
 			component.gameObject = this;
 			foreach (var field in Engine.Styles (component))
 				field.SetValue (component, new GUIStyle ());
@@ -64,6 +69,11 @@ namespace UnityEngine
 		public Component GetComponent (Type type)
 		{
 			return components.FirstOrDefault (type.IsInstanceOfType);
+		}
+
+		public Component[] GetComponents (Type type)
+		{
+			return components.Where (type.IsInstanceOfType).ToArray ();
 		}
 
 		public static GameObject Find (string name)

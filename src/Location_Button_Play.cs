@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Location_Button_Play : MonoBehaviour {
+
+	public GameObject loading;
+
+	public virtual void Button () {
+		audio.Play ();
+		MonoBehaviour.Instantiate(loading);
+	}
+}
