@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// Starts the game through the example's wiring, from a fresh engine and fresh Controller values.
+static class Play
+{
+	public static string Launch (string prefs = null, string wwwFolder = null)
+	{
+		Environment.SetEnvironmentVariable ("WWW_FOLDER", wwwFolder);
+		foreach (var type in new[] { typeof (Controller), typeof (Player_Handle) })
+		{
+			foreach (var field in type.GetFields (BindingFlags.Public | BindingFlags.Static))
+				field.SetValue (null, field.FieldType.IsValueType ? Activator.CreateInstance (field.FieldType) : null);
+			type.TypeInitializer?.Invoke (null, null);
+		}
+		prefs ??= Path.GetTempFileName ();
+		Game.Start (prefs);
+		Game.Show ();
+		return prefs;
+	}
+
+	// Runs the console's commands and returns what the last one printed.
+	public static string Do (params string[] commands)
+	{
+		var shown = "";
+		foreach (var command in commands)
+			shown = Game.Command (command);
+		return shown;
+	}
+
+	public static Drawing Drawn (string name)
+	{
+		return Engine.drawn.FirstOrDefault (d => d.name == name);
+	}
+
+	public static AudioSource Audio (string name)
+	{
+		return GameObject.Find (name).GetComponent<AudioSource> ();
+	}
+}
