@@ -51,6 +51,7 @@ public static class Game
 			Engine.Frame (frame);
 			Input.keysUp.Add (KeyCode.Escape);
 			Engine.Frame (frame);
+			Engine.Frame (frame);
 			break;
 		case "drag":
 			for (var i = 0; i < 10; i++)

@@ -198,6 +198,7 @@ namespace UnityEngine
 			pendingLevel = null;
 			foreach (var gameObject in scene.Where (o => !o.keep && o.transform.parent == null).ToList ())
 				Remove (gameObject);
+			drawn.Clear ();
 			Application.loadedLevelName = name;
 			log.Add ("loaded scene " + name);
 			scenes [name] ();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -10,15 +11,14 @@ using Xunit;
 // Starts the game through the example's wiring, from a fresh engine and fresh Controller values.
 static class Play
 {
+	static readonly Dictionary<FieldInfo, object> fresh = typeof (Controller).GetFields ().Concat (typeof (Player_Handle).GetFields ())
+		.Where (field => field.IsStatic).ToDictionary (field => field, field => field.GetValue (null));
+
 	public static string Launch (string prefs = null, string wwwFolder = null)
 	{
 		Environment.SetEnvironmentVariable ("WWW_FOLDER", wwwFolder);
-		foreach (var type in new[] { typeof (Controller), typeof (Player_Handle) })
-		{
-			foreach (var field in type.GetFields (BindingFlags.Public | BindingFlags.Static))
-				field.SetValue (null, field.FieldType.IsValueType ? Activator.CreateInstance (field.FieldType) : null);
-			type.TypeInitializer?.Invoke (null, null);
-		}
+		foreach (var field in fresh.Keys)
+			field.SetValue (null, fresh [field]);
 		prefs ??= Path.GetTempFileName ();
 		Game.Start (prefs);
 		Game.Show ();
