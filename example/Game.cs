@@ -2,7 +2,6 @@
 // scene files; the art stays blank), runs frames and feeds them the console's commands.
 using System;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Text;
 using UnityEngine;
