@@ -37,7 +37,10 @@ public class Entry_CrossPromotion_Button_Frame : MonoBehaviour
 
 		crosspromotion_image = www.texture;
 
-		((GUI_Texture_EntryCrossPromotion)GetComponent(typeof(GUI_Texture_EntryCrossPromotion))) . style_1 . normal . background = (Texture2D) crosspromotion_image;
+		if (www.error == null) 
+		{
+			((GUI_Texture_EntryCrossPromotion)GetComponent(typeof(GUI_Texture_EntryCrossPromotion))) . style_1 . normal . background = (Texture2D) crosspromotion_image;
+		}
 		
 		if (random == 1) 
 		{
@@ -59,6 +62,11 @@ public class Entry_CrossPromotion_Button_Frame : MonoBehaviour
 
 	public void Button () 
 	{
+		if (w == null || !w.isDone) 
+		{
+			return;
+		}
+		
 		audio.Play ();
 		
 		Controller.showingQuestion = false;

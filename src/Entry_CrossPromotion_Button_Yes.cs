@@ -31,6 +31,11 @@ public class Entry_CrossPromotion_Button_Yes : MonoBehaviour
 
 	public void Button () 
 	{
+		if (!w.isDone) 
+		{
+			return;
+		}
+
 		audio.Play ();
 
 		Controller.showingQuestion = false;

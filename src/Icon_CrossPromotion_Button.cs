@@ -30,7 +30,8 @@ public class Icon_CrossPromotion_Button : MonoBehaviour
 		var www = new WWW(urlimage);
 		yield return www;
 		crosspromotion_image = www.texture;
-		((GUI_Texture_IconCrossPromotion) GetComponent(typeof(GUI_Texture_IconCrossPromotion))).style_1.normal.background = (Texture2D) crosspromotion_image;
+		if (www.error == null)
+			((GUI_Texture_IconCrossPromotion) GetComponent(typeof(GUI_Texture_IconCrossPromotion))).style_1.normal.background = (Texture2D) crosspromotion_image;
 		if (random == 1)
 			urltext = "http://branenor-apps.com/assets/flash/PrincessAndStar/PrincessAndStar.txt";
 		if (random == 2)
@@ -51,6 +52,8 @@ public class Icon_CrossPromotion_Button : MonoBehaviour
 	
 	public virtual void Button()
 	{
+		if (w == null || !w.isDone)
+			return;
 		audio.Play();
 		Controller.showingQuestion = false;
 		Application.OpenURL(w.text);

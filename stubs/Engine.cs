@@ -36,7 +36,7 @@ namespace UnityEngine
 		public static readonly List<Drawing> drawn = new List<Drawing> ();
 		public static readonly List<string> log = new List<string> ();
 		internal static string pendingLevel;
-		static double time;
+		internal static double time;
 		static int frames, calls;
 		static MonoBehaviour drawing;
 		static Drawing target;
@@ -170,7 +170,7 @@ namespace UnityEngine
 			Step (routine);
 		}
 
-		// Runs a coroutine to its next yield: WaitForSeconds waits that scaled time, anything else a frame.
+		// Runs a coroutine to its next yield: WaitForSeconds waits that scaled time, a WWW its answer, anything else a frame.
 		static void Step (Routine routine)
 		{
 			if (!routine.body.MoveNext ())
@@ -179,7 +179,7 @@ namespace UnityEngine
 				return;
 			}
 			routine.frame = frames;
-			routine.until = time + (routine.body.Current is WaitForSeconds wait ? wait.seconds : 0);
+			routine.until = routine.body.Current is WWW www ? www.ready : time + (routine.body.Current is WaitForSeconds wait ? wait.seconds : 0);
 		}
 
 		static void Flush ()

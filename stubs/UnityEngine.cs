@@ -480,11 +480,19 @@ namespace UnityEngine
 	// Never touches the network: the URL's path is read from the folder that WWW_FOLDER names.
 	public class WWW
 	{
-		public string text = "", error;
-		public Texture2D texture;
+		string body = "";
+		Texture2D picture;
+		public string error;
+		internal readonly double ready;
+
+		// Each request answers after the environment variable WWW_SECONDS's seconds of game time (none if unset).
+		public bool isDone => Engine.time >= ready;
+		public string text => isDone ? body : "";
+		public Texture2D texture => isDone ? picture : null;
 
 		public WWW (string url)
 		{
+			ready = Engine.time + double.Parse (Environment.GetEnvironmentVariable ("WWW_SECONDS") ?? "0", System.Globalization.CultureInfo.InvariantCulture);
 			var folder = Environment.GetEnvironmentVariable ("WWW_FOLDER");
 			if (string.IsNullOrEmpty (url) || string.IsNullOrEmpty (folder))
 			{
@@ -498,8 +506,8 @@ namespace UnityEngine
 				return;
 			}
 			var bytes = File.ReadAllBytes (path);
-			text = Encoding.UTF8.GetString (bytes);
-			texture = new Texture2D { bytes = bytes };
+			body = Encoding.UTF8.GetString (bytes);
+			picture = new Texture2D { bytes = bytes };
 		}
 	}
 }

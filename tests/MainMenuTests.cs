@@ -169,6 +169,12 @@ public class MainMenuTests
 		Assert.Contains ("> opened URL ", Do ("click Frame"));
 		Assert.Null (Drawn ("Frame"));
 		Assert.False (Controller.showingQuestion);
+
+		// A click before the link has come does nothing; once it has, the click opens it.
+		Launch (wwwSeconds: "3");
+		Assert.DoesNotContain ("> opened URL", Do ("wait 5.6", "click Frame"));
+		Assert.NotNull (Drawn ("Frame"));
+		Assert.Contains ("> opened URL ", Do ("wait 6", "click Frame"));
 	}
 
 	[Fact]

@@ -14,9 +14,10 @@ static class Play
 	static readonly Dictionary<FieldInfo, object> fresh = typeof (Controller).GetFields ().Concat (typeof (Player_Handle).GetFields ())
 		.Where (field => field.IsStatic).ToDictionary (field => field, field => field.GetValue (null));
 
-	public static string Launch (string prefs = null, string wwwFolder = null)
+	public static string Launch (string prefs = null, string wwwFolder = null, string wwwSeconds = null)
 	{
 		Environment.SetEnvironmentVariable ("WWW_FOLDER", wwwFolder);
+		Environment.SetEnvironmentVariable ("WWW_SECONDS", wwwSeconds);
 		foreach (var field in fresh.Keys)
 			field.SetValue (null, fresh [field]);
 		prefs ??= Path.GetTempFileName ();
