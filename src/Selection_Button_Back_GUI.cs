@@ -35,7 +35,7 @@ public class Selection_Button_Back_GUI : MonoBehaviour
 				Button();
 			}
 		}
-		else if (buttonActive == flag && GUI.Button(new Rect(xPositionPortrait, yPositionPortrait, xSizePortrait, ySizePortrait), string.Empty, style_1))
+		else if (GUI.Button(new Rect(xPositionPortrait, yPositionPortrait, xSizePortrait, ySizePortrait), string.Empty, style_1))
 		{
 			Button();
 		}

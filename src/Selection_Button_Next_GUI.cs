@@ -37,7 +37,7 @@ public class Selection_Button_Next_GUI : MonoBehaviour
 		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeRight)	
 		
         {        
-	        if (UnityEngine.GUI.Button(new Rect(xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), string.Empty, style_1))
+	        if (buttonActive == boo001 && UnityEngine.GUI.Button(new Rect(xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), string.Empty, style_1))
 	        {
 	            SendMessage("Button", SendMessageOptions.DontRequireReceiver);
 	        }

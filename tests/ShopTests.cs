@@ -74,10 +74,12 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void BackGUI_on_an_unowned_bike_falls_back_to_bike_1_and_loads_the_level ()
+	public void An_unowned_bike_hides_Next_and_BackGUI_falls_back_to_bike_1_and_loads_the_level ()
 	{
 		Launch ();
-		Do ("click Shop", "click Right", "click BackGUI");
+		Do ("click Shop", "click Right");
+		Assert.Null (Drawn ("Next"));
+		Do ("click BackGUI");
 		Assert.Equal (1, Controller.Player);
 		Assert.Contains ("> loaded scene Level_01", Do ("wait 0.3"));
 	}
