@@ -36,7 +36,8 @@ public static class Game
 	public static string Command (string line)
 	{
 		var words = line.Trim ().Split (' ', StringSplitOptions.RemoveEmptyEntries);
-		switch (words.FirstOrDefault ())
+		var needs = words.FirstOrDefault () switch { "set" => 3, "click" or "drag" or "wait" or "open" => 2, _ => 1 };
+		switch (words.Length < needs ? null : words.FirstOrDefault ())
 		{
 		case "click":
 			var drawn = Engine.drawn.Where (d => d.name == words [1]).OrderBy (d => d.depth).FirstOrDefault ();
