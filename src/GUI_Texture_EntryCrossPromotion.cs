@@ -46,11 +46,9 @@ public class GUI_Texture_EntryCrossPromotion : MonoBehaviour
 
     public void Update()
     {
-        bool boo001 = true;
-
-        if (can_show == boo001)
+        if (can_show)
         {
-            if (vertical == boo001)
+            if (vertical)
             {
                 if (xPositionPortrait < start_x_portrait)
                 {

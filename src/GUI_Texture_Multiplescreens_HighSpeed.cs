@@ -47,8 +47,7 @@ public class GUI_Texture_Multiplescreens_HighSpeed : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (Controller.canPlay == flag && !Player_Handle.crashed && !(Player_Handle.speed <= 220))
+		if (Controller.canPlay && !Player_Handle.crashed && !(Player_Handle.speed <= 220))
 		{
 			if (!(xPositionLandScape <= start_x))
 			{

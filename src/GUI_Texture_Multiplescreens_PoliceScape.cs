@@ -47,8 +47,7 @@ public class GUI_Texture_Multiplescreens_PoliceScape : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (Controller.canPlay == flag && !Controller.crashed && Controller.police == flag)
+		if (Controller.canPlay && !Controller.crashed && Controller.police)
 		{
 			if (!(xPositionLandScape <= start_x))
 			{

@@ -43,8 +43,7 @@ public class Icon_CrossPromotion_Button : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		var flag = true;
-		if (Controller.canPlay == flag)
+		if (Controller.canPlay)
 		{
 			Destroy(gameObject);
 		}

@@ -62,8 +62,7 @@ public class ScoreTable_Info_Total : MonoBehaviour {
 	
 	public virtual void Update () 
     {
-	    bool h = true;
-		if ((can_count == h)) 
+		if (can_count) 
         {
 			if ((textCount >= Controller.total - 1000)) 
             {

@@ -22,7 +22,6 @@ public class Selection_Button_Back_GUI : MonoBehaviour
 	public GameObject loading;
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.depth = depth;
 		GUI.skin = guiSkin;
 		float num = (float)Screen.width / native_width;

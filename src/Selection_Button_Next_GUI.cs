@@ -25,7 +25,6 @@ public class Selection_Button_Next_GUI : MonoBehaviour
     
     public void OnGUI()
     {
-        bool boo001 = true;
         UnityEngine.GUI.depth = depth;
         UnityEngine.GUI.skin = guiSkin;
         
@@ -37,7 +36,7 @@ public class Selection_Button_Next_GUI : MonoBehaviour
 		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeRight)	
 		
         {        
-	        if (buttonActive == boo001 && UnityEngine.GUI.Button(new Rect(xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), string.Empty, style_1))
+	        if (buttonActive && UnityEngine.GUI.Button(new Rect(xPositionLandScape, yPositionLandScape, xSizeLandScape, ySizeLandScape), string.Empty, style_1))
 	        {
 	            SendMessage("Button", SendMessageOptions.DontRequireReceiver);
 	        }
@@ -47,7 +46,7 @@ public class Selection_Button_Next_GUI : MonoBehaviour
 		else
 		
 		{		
-			if (buttonActive == boo001)
+			if (buttonActive)
 	        {	
 		        if (UnityEngine.GUI.Button(new Rect(xPositionPortrait, yPositionPortrait, xSizePortrait, ySizePortrait), string.Empty, style_1))
 		        {

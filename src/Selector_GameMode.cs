@@ -25,7 +25,6 @@ public class Selector_GameMode : MonoBehaviour
     
     public void OnGUI()
     {
-        bool boo001 = true;
         UnityEngine.GUI.depth = depth;
         UnityEngine.GUI.skin = guiSkin;
         
@@ -34,7 +33,7 @@ public class Selector_GameMode : MonoBehaviour
         
        	UnityEngine.GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3(ratio_x, ratio_y, 1));
 
-		if (button == boo001)
+		if (button)
         {        
 			if (Screen.width == 800 || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeRight)	
 			{        
