@@ -39,8 +39,8 @@ public class LevelShow_Info_Objective : MonoBehaviour
 	{
 		GUI.depth = depth;
 		GUI.skin = guiSkin;
-		var horizontal = (float) Screen.width / native_width;
-		var vertical = (float) Screen.height / native_height;
+		var horizontal = Screen.width / native_width;
+		var vertical = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(horizontal, vertical, 1f));
 		if (Screen.width == 800 || Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight)
 		{
