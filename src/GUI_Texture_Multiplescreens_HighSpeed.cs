@@ -47,14 +47,14 @@ public class GUI_Texture_Multiplescreens_HighSpeed : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		if (Controller.canPlay && !Player_Handle.crashed && !(Player_Handle.speed <= 220))
+		if (Controller.canPlay && !Player_Handle.crashed && Player_Handle.speed > 220)
 		{
-			if (!(xPositionLandScape <= start_x))
+			if (xPositionLandScape > start_x)
 			{
 				xPositionLandScape -= 4000f * Time.deltaTime;
 			}
 		}
-		else if (!(xPositionLandScape >= disabled_x))
+		else if (xPositionLandScape < disabled_x)
 		{
 			xPositionLandScape += 4000f * Time.deltaTime;
 		}

@@ -49,12 +49,12 @@ public class GUI_Texture_Multiplescreens_PoliceScape : MonoBehaviour
 	{
 		if (Controller.canPlay && !Controller.crashed && Controller.police)
 		{
-			if (!(xPositionLandScape <= start_x))
+			if (xPositionLandScape > start_x)
 			{
 				xPositionLandScape -= 4000f * Time.deltaTime;
 			}
 		}
-		else if (!(xPositionLandScape >= disabled_x))
+		else if (xPositionLandScape < disabled_x)
 		{
 			xPositionLandScape += 4000f * Time.deltaTime;
 		}

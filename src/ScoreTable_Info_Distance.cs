@@ -48,13 +48,11 @@ public class ScoreTable_Info_Distance : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		if ((textCount >= Controller.distance - 1000)) {
-		} else {
-			textCount = (Controller.distance - 800);
+		if (textCount < Controller.distance - 1000) {
+			textCount = Controller.distance - 800;
 		}
-		if ((textCount >= Controller.distance)) {
-		} else {
-			textCount = (textCount + (300 * Time.deltaTime));
+		if (textCount < Controller.distance) {
+			textCount = textCount + (300 * Time.deltaTime);
 		}
 		text = textCount.ToString ("F0");
 	}

@@ -48,13 +48,11 @@ public class ScoreTable_Info_HighSpeed : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		if ((textCount >= Controller.highspeed - 1000)) {
-		} else {
-			textCount = (Controller.highspeed - 800);
+		if (textCount < Controller.highspeed - 1000) {
+			textCount = Controller.highspeed - 800;
 		}
-		if ((textCount >= Controller.highspeed)) {
-		} else {
-			textCount = (textCount + (300 * Time.deltaTime));
+		if (textCount < Controller.highspeed) {
+			textCount = textCount + (300 * Time.deltaTime);
 		}
 		text = textCount.ToString ("F0");
 	}

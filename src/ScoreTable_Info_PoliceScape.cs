@@ -48,13 +48,11 @@ public class ScoreTable_Info_PoliceScape : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		if ((textCount >= Controller.policescape - 1000)) {
-		} else {
-			textCount = (Controller.policescape - 800);
+		if (textCount < Controller.policescape - 1000) {
+			textCount = Controller.policescape - 800;
 		}
-		if ((textCount >= Controller.policescape)) {
-		} else {
-			textCount = (textCount + (300 * Time.deltaTime));
+		if (textCount < Controller.policescape) {
+			textCount = textCount + (300 * Time.deltaTime);
 		}
 		text = textCount.ToString ("F0");
 	}

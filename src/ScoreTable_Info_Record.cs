@@ -47,8 +47,7 @@ public class ScoreTable_Info_Record : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		if ((Controller.total <= Controller.record)) {
-		} else {
+		if (Controller.total > Controller.record) {
 			Controller.record = (int)Controller.total;
 		}
 		text = Controller.record.ToString ("F0");

@@ -48,17 +48,14 @@ public class ScoreTable_Info_Score : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		if ((textCount >= Controller.score - 1000)) {
-		} else {
-			textCount = (Controller.score - 800);
+		if (textCount < Controller.score - 1000) {
+			textCount = Controller.score - 800;
 		}
-		if ((textCount >= Controller.score)) {
-		} else {
-			textCount = (textCount + (300 * Time.deltaTime));
+		if (textCount < Controller.score) {
+			textCount = textCount + (300 * Time.deltaTime);
 		}
-		if ((textCount <= Controller.score)) {
-		} else {
-			textCount = (float)Controller.score;
+		if (textCount > Controller.score) {
+			textCount = Controller.score;
 			transform.parent.audio.Stop ();
 		}
 		text = textCount.ToString("F0");

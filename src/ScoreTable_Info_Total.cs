@@ -64,22 +64,18 @@ public class ScoreTable_Info_Total : MonoBehaviour {
     {
 		if (can_count) 
         {
-			if ((textCount >= Controller.total - 1000)) 
+			if (textCount < Controller.total - 1000) 
             {
-			} else {
-				textCount = (Controller.total - 800);
+				textCount = Controller.total - 800;
 			}
-			if ((textCount >= Controller.total)) {
-			} else {
-				textCount = (textCount + (300 * Time.deltaTime));
+			if (textCount < Controller.total) {
+				textCount = textCount + (300 * Time.deltaTime);
 			}
-			if ((textCount <= Controller.total)) {
-			} else {
-				textCount = (float)Controller.total;
+			if (textCount > Controller.total) {
+				textCount = Controller.total;
 				transform.parent.audio.Stop ();
-				textCount = (float)Controller.total;
 			}
-			if ((textCount == 0)) 
+			if (textCount == 0) 
             {
 				transform.parent.audio.Stop ();
 			}

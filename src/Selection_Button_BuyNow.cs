@@ -161,7 +161,7 @@ public class Selection_Button_BuyNow : MonoBehaviour
 	{
 		if (Controller.Player == 2)
 		{
-			if (!(Controller.totalAmount <= Controller.Player02Price))
+			if (Controller.totalAmount > Controller.Player02Price)
 			{
 				Controller.totalAmount -= Controller.Player02Price;
 				Controller.Player02 = 1;
@@ -174,7 +174,7 @@ public class Selection_Button_BuyNow : MonoBehaviour
 		}
 		if (Controller.Player == 3)
 		{
-			if (!(Controller.totalAmount <= Controller.Player03Price))
+			if (Controller.totalAmount > Controller.Player03Price)
 			{
 				Controller.totalAmount -= Controller.Player03Price;
 				Controller.Player03 = 1;
@@ -187,7 +187,7 @@ public class Selection_Button_BuyNow : MonoBehaviour
 		}
 		if (Controller.Player == 4)
 		{
-			if (!(Controller.totalAmount <= Controller.Player04Price))
+			if (Controller.totalAmount > Controller.Player04Price)
 			{
 				Controller.totalAmount -= Controller.Player04Price;
 				Controller.Player04 = 1;
@@ -200,7 +200,7 @@ public class Selection_Button_BuyNow : MonoBehaviour
 		}
 		if (Controller.Player == 5)
 		{
-			if (!(Controller.totalAmount <= Controller.Player05Price))
+			if (Controller.totalAmount > Controller.Player05Price)
 			{
 				Controller.totalAmount -= Controller.Player05Price;
 				Controller.Player05 = 1;
@@ -213,7 +213,7 @@ public class Selection_Button_BuyNow : MonoBehaviour
 		}
 		if (Controller.Player == 6)
 		{
-			if (!(Controller.totalAmount <= Controller.Player06Price))
+			if (Controller.totalAmount > Controller.Player06Price)
 			{
 				Controller.totalAmount -= Controller.Player06Price;
 				Controller.Player06 = 1;
@@ -226,7 +226,7 @@ public class Selection_Button_BuyNow : MonoBehaviour
 		}
 		if (Controller.Player == 7)
 		{
-			if (!(Controller.totalAmount <= Controller.Player07Price))
+			if (Controller.totalAmount > Controller.Player07Price)
 			{
 				Controller.totalAmount -= Controller.Player07Price;
 				Controller.Player07 = 1;
@@ -239,7 +239,7 @@ public class Selection_Button_BuyNow : MonoBehaviour
 		}
 		if (Controller.Player == 8)
 		{
-			if (!(Controller.totalAmount <= Controller.Player08Price))
+			if (Controller.totalAmount > Controller.Player08Price)
 			{
 				Controller.totalAmount -= Controller.Player08Price;
 				Controller.Player08 = 1;
@@ -252,7 +252,7 @@ public class Selection_Button_BuyNow : MonoBehaviour
 		}
 		if (Controller.Player == 9)
 		{
-			if (!(Controller.totalAmount <= Controller.Player09Price))
+			if (Controller.totalAmount > Controller.Player09Price)
 			{
 				Controller.totalAmount -= Controller.Player09Price;
 				Controller.Player09 = 1;
@@ -265,7 +265,7 @@ public class Selection_Button_BuyNow : MonoBehaviour
 		}
 		if (Controller.Player == 10)
 		{
-			if (!(Controller.totalAmount <= Controller.Player10Price))
+			if (Controller.totalAmount > Controller.Player10Price)
 			{
 				Controller.totalAmount -= Controller.Player10Price;
 				Controller.Player10 = 1;
