@@ -39,7 +39,7 @@ public class Entry_CrossPromotion_Button_Frame : MonoBehaviour
 
 		if (www.error == null) 
 		{
-			((GUI_Texture_EntryCrossPromotion)GetComponent(typeof(GUI_Texture_EntryCrossPromotion))) . style_1 . normal . background = (Texture2D) crosspromotion_image;
+			GetComponent<GUI_Texture_EntryCrossPromotion>().style_1.normal.background = (Texture2D) crosspromotion_image;
 		}
 		
 		if (random == 1) 

@@ -39,7 +39,7 @@ public class GUI_Texture_IconCrossPromotion : MonoBehaviour
 	
 	public float start_y_portrait = 1f;
 	
-	public bool increase = default(bool);
+	public bool increase;
 	
 	public float size = 1f;
 	

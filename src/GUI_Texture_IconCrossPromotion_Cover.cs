@@ -40,7 +40,7 @@ public class GUI_Texture_IconCrossPromotion_Cover : MonoBehaviour
 	
 	public float start_y_portrait = 1f;
 	
-	public bool increase = default(bool);
+	public bool increase;
 	
 	public float size = 1f;
 	

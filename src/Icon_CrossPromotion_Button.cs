@@ -31,7 +31,7 @@ public class Icon_CrossPromotion_Button : MonoBehaviour
 		yield return www;
 		crosspromotion_image = www.texture;
 		if (www.error == null)
-			((GUI_Texture_IconCrossPromotion) GetComponent(typeof(GUI_Texture_IconCrossPromotion))).style_1.normal.background = (Texture2D) crosspromotion_image;
+			GetComponent<GUI_Texture_IconCrossPromotion>().style_1.normal.background = (Texture2D) crosspromotion_image;
 		if (random == 1)
 			urltext = "http://branenor-apps.com/assets/flash/PrincessAndStar/PrincessAndStar.txt";
 		if (random == 2)

@@ -3,9 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class Moto_Selection : MonoBehaviour {
 
-	public Moto_Selection() {
-	}
-	
 	public virtual void Start () {
 		MonoBehaviour.Destroy(GameObject.Find("Moto"));
 		transform.name = "Moto";

@@ -6,11 +6,11 @@ public class Player_Moto_Holder : MonoBehaviour {
 	public float counter;
 	private float h;
 	private float v;
-	private float horozontalSpeed;
+	private float horizontalSpeed;
 	private float verticalSpeed;
 
 	public Player_Moto_Holder() {
-		horozontalSpeed = 2.0f;
+		horizontalSpeed = 2.0f;
 		verticalSpeed = 2.0f;
 	}
 	
@@ -23,7 +23,7 @@ public class Player_Moto_Holder : MonoBehaviour {
 				if (counter <= 1) {
 					return;
 				}
-				h = horozontalSpeed * touch.deltaPosition.x;
+				h = horizontalSpeed * touch.deltaPosition.x;
 				transform.Rotate (0, -h, 0,Space.World);
 				if (!audio.isPlaying) {
 					audio.Play ();

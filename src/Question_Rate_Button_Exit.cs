@@ -3,9 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class Question_Rate_Button_Exit : MonoBehaviour {
 
-	public Question_Rate_Button_Exit() {
-	}
-	
 	public virtual void Start () {
 		Controller.showingQuestion = true;
 	}

@@ -5,9 +5,6 @@ public class Question_Rate_Button_Yes : MonoBehaviour {
 
 	public GameObject controller;
 
-	public Question_Rate_Button_Yes() {
-	}
-	
 	public virtual void Start () {
 		controller = GameObject.Find("Controller");
 	}

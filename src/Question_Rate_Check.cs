@@ -7,9 +7,6 @@ public class Question_Rate_Check : MonoBehaviour {
 
 	public GameObject question_rate;
 
-	public Question_Rate_Check() {
-	}
-	
 	public virtual IEnumerator Start () {
 		Controller.rate++;
 		PlayerPrefs.SetInt ("Rate", Controller.rate);

@@ -5,9 +5,6 @@ public class Question_Share_Button_Share : MonoBehaviour {
 
 	public GameObject share;
 
-	public Question_Share_Button_Share() {
-	}
-	
 	public virtual void Button () {
 		MonoBehaviour.Instantiate(share);
 	}

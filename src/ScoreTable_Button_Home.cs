@@ -5,9 +5,6 @@ public class ScoreTable_Button_Home : MonoBehaviour {
 
 	public GameObject Loading;
 	
-	public ScoreTable_Button_Home() {
-	}
-	
 	public virtual void Update () {
 		if(Input.GetMouseButtonUp(0) && this.guiTexture.HitTest( Input.mousePosition))
 		{

@@ -6,9 +6,6 @@ public class ScoreTable_Button_Next : MonoBehaviour {
 	public GameObject loading;
 	public GameObject controller;
 
-	public ScoreTable_Button_Next() {
-	}
-	
 	public virtual void Start () {
 		if (Controller.level == 0) {
 			Controller.level = 1;

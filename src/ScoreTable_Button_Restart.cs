@@ -4,9 +4,7 @@ using UnityEngine;
 public class ScoreTable_Button_Restart : MonoBehaviour {
 
 	public GameObject loading;
-	public ScoreTable_Button_Restart() {
-	}
-	
+
 	public virtual void Button () {
 		audio.Play ();
 		MonoBehaviour.Instantiate(loading);

@@ -3,9 +3,6 @@ using UnityEngine;
 [System.Serializable]
 public class Selection_Button_Home : MonoBehaviour {
 
-	public Selection_Button_Home() {
-	}
-	
 	public virtual void Update () {
 		if(Input.GetMouseButtonUp(0) && this.guiTexture.HitTest( Input.mousePosition))
 		{

@@ -101,11 +101,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T> ();
 		}
 
-		public Component GetComponent (Type type)
-		{
-			return gameObject.GetComponent (type);
-		}
-
 		public void SendMessage (string methodName, SendMessageOptions options)
 		{
 			gameObject.SendMessage (methodName, options);
