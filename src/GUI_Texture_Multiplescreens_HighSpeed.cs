@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 
 [Serializable]
 public class GUI_Texture_Multiplescreens_HighSpeed : MonoBehaviour

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Loading_Info_Time : MonoBehaviour
@@ -58,7 +57,7 @@ public class Loading_Info_Time : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		text = RuntimeServices.op_Addition(Controller.time.ToString("F0"), "s");
+		text = Controller.time.ToString("F0") + "s";
 	}
 	
 	public virtual void Main()
