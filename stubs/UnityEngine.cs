@@ -487,7 +487,7 @@ namespace UnityEngine
 
 		public WWW (string url)
 		{
-			ready = Engine.time + double.Parse (Environment.GetEnvironmentVariable ("WWW_SECONDS") ?? "0", System.Globalization.CultureInfo.InvariantCulture);
+			ready = Engine.time + double.Parse (Environment.GetEnvironmentVariable ("WWW_SECONDS") ?? "0", CultureInfo.InvariantCulture);
 			var folder = Environment.GetEnvironmentVariable ("WWW_FOLDER");
 			if (string.IsNullOrEmpty (url) || string.IsNullOrEmpty (folder))
 			{
